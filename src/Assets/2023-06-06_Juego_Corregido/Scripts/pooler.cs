@@ -80,7 +80,7 @@ public class pooler : MonoBehaviour
       
         GameObject objeto = desencolar();
         yield return new WaitForSeconds(5f);
-        reencolar(objeto);
+        if (objeto.activeSelf) reencolar(objeto);
 
     }
 
