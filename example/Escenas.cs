@@ -66,7 +66,7 @@ public static class Escenas
         jugador = Objeto("jugador", -6, 0, typeof(Rigidbody2D), typeof(Collider2D), typeof(SpriteRenderer), typeof(movimiento));
         Objeto("borde", -6, 5.5f, typeof(Collider2D), typeof(limitesScript));
         Objeto("borde", -6, -5.5f, typeof(Collider2D), typeof(limitesScript));
-        GameObject fondo = new("fondo", typeof(meverFondo));
+        GameObject fondo = new("fondo", typeof(moverFondo));
         Llenar(fondo, "fondo1", Objeto("panel", -4.4f, 0), "fondo2", Objeto("panel", 13.2f, 0), "fondo3", Objeto("panel", 30.7f, 0));
         Motor.objetos.FindAll(o => o.name == "panel").ForEach(o => o.transform.parent = fondo.transform);
         Type[] obstaculo = { typeof(Collider2D), typeof(SpriteRenderer), typeof(obstaculoScript) };

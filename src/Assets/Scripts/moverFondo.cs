@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class meverFondo : MonoBehaviour
+public class moverFondo : MonoBehaviour
 {
     private int speed = 2;
     [SerializeField]
