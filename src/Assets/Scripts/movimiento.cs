@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class movimiento : MonoBehaviour
 {
-    private int fuersa=5;
+    private int fuerza=5;
     private float inicio;
     private Rigidbody2D rigidbody;
     private SpriteRenderer sprite;
@@ -19,7 +19,7 @@ public class movimiento : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(0))
         {
-            rigidbody.velocity=Vector2.up*fuersa;
+            rigidbody.velocity=Vector2.up*fuerza;
         }
     } 
 
