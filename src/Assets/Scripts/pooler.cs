@@ -14,8 +14,6 @@ public class pooler : MonoBehaviour
     [SerializeField]
     private GameObject  prefab2;
 
-    private GameObject aux;
-    private int random;
 
 
 
@@ -38,8 +36,7 @@ public class pooler : MonoBehaviour
         for (int i = 0; i < cantidad; i++)
         {
 
-            aux = Instantiate(prefab, transform.position, transform.rotation);
-            colaPez.Enqueue(aux);
+            colaPez.Enqueue(Instantiate(prefab, transform.position, transform.rotation));
 
 
 
@@ -50,8 +47,7 @@ public class pooler : MonoBehaviour
         for (int i = 0; i < cantidad; i++)
         {
 
-            aux = Instantiate(prefab2, transform.position, transform.rotation);
-            colaTortuga.Enqueue(aux);
+            colaTortuga.Enqueue(Instantiate(prefab2, transform.position, transform.rotation));
 
            
 
@@ -86,9 +82,7 @@ public class pooler : MonoBehaviour
 
     private GameObject  desencolar()
     {
-        random = Random.Range(1,3);
-
-        if (random == 1) {
+        if (Random.Range(1,3) == 1) {
             GameObject objeto = colaPez.Dequeue();
             objeto.transform.position = new Vector3(transform.position.x, Random.Range(-2f, 3f), transform.position.z);
             objeto.SetActive(true);
