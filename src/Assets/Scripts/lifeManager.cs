@@ -38,13 +38,13 @@ public class lifeManager : MonoBehaviour
         
         tortugas++;
         puntajeTexto.text = tortugas.ToString();
-        GameObject audio = Instantiate(sonidoTortuga);
+        Instantiate(sonidoTortuga);
         
     }
     public void quitarVida()
     {
       
-        GameObject audio= Instantiate(sonidoVida);
+        Instantiate(sonidoVida);
         
         vidas--;
         
@@ -54,7 +54,7 @@ public class lifeManager : MonoBehaviour
             perdio.SetActive(true);
             Time.timeScale = 0;
         }
-        audio= Instantiate(sonidoTortuga);
+        Instantiate(sonidoTortuga);
        
     }
 
